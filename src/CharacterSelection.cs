@@ -28,7 +28,7 @@ public class CharacterSelection : MonoBehaviour {
 	bool once = true;
 
 	// Use this for initialization
-	void Start () {
+	public void Start () {
 		// Ads are skipped when ADSUNLOCK is 1 or LevelCount is 1 or 2. PlayerPrefs.GetInt returns
 		// 0 for a missing key, so a fresh install with no LevelCount saved does reach the ad call.
 		if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1) {
@@ -81,6 +81,19 @@ public class CharacterSelection : MonoBehaviour {
 			// startLevel again.
 			charSelected = 0;
 		}
+	}
+
+	/// <summary>
+	/// The main menu's characters button: opens the picker in browse-only mode, which OnBack's
+	/// browse branch leaves again.
+	/// </summary>
+	public void OnCharacters()
+	{
+		audioSource.PlayOneShot (clickSound);
+		charSelected = 1;
+		mainMenu.SetActive (false);
+		this.gameObject.SetActive (true);
+		Start ();
 	}
 
 	/// <summary>

@@ -290,9 +290,8 @@ public class LevelController : MonoBehaviour
     /// </summary>
     public void OnBackLevel()
     {
-        // Only reassigns the field; no sound is played here or in any handler below, so clickSound
-        // is never used in this class.
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         LevelSelection.SetActive(false);
         MainBg.SetActive(true);
         MainMenu.SetActive(true);
@@ -308,6 +307,7 @@ public class LevelController : MonoBehaviour
      public void OnLeft()
         {
             audioSource = GetComponent<AudioSource>();
+            audioSource.PlayOneShot(clickSound);
             if (chapter2.activeInHierarchy == true)
             {
                 chapter1.SetActive(true);
@@ -342,6 +342,7 @@ public class LevelController : MonoBehaviour
         public void OnRight()
         {
             audioSource = GetComponent<AudioSource>();
+            audioSource.PlayOneShot(clickSound);
             // activeInHierarchy is also false when a parent is inactive, so both arrows do nothing
             // while the level panel itself is hidden.
             if (chapter1.activeInHierarchy == true)
@@ -378,6 +379,7 @@ public class LevelController : MonoBehaviour
         {
         
             audioSource = GetComponent<AudioSource>();
+            audioSource.PlayOneShot(clickSound);
             // "LevelCount" is the only handoff to later scenes, so it must be written before
             // character selection runs.
             PlayerPrefs.SetInt("LevelCount", 1);
@@ -399,6 +401,7 @@ public class LevelController : MonoBehaviour
 
             
             audioSource = GetComponent<AudioSource>();
+            audioSource.PlayOneShot(clickSound);
             // This key must match the one Start reads for locks[0]. If the two drift apart, the
             // icon and the button disagree about whether the level is open.
             if (PlayerPrefs.GetInt("level1") == 1)
@@ -418,6 +421,7 @@ public class LevelController : MonoBehaviour
 
         
             audioSource = GetComponent<AudioSource>();
+            audioSource.PlayOneShot(clickSound);
             if (PlayerPrefs.GetInt("level2") == 1)
             {
             PlayerPrefs.SetInt("LevelCount", 3);
@@ -432,6 +436,7 @@ public class LevelController : MonoBehaviour
         {
         
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
             if (PlayerPrefs.GetInt("level3") == 1)
             {
             PlayerPrefs.SetInt("LevelCount", 4);
@@ -445,6 +450,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel5()
         {
             audioSource = GetComponent<AudioSource>();
+            audioSource.PlayOneShot(clickSound);
             if (PlayerPrefs.GetInt("level4") == 1)
             {
             PlayerPrefs.SetInt("LevelCount", 5);
@@ -459,6 +465,7 @@ public class LevelController : MonoBehaviour
         {
 
             audioSource = GetComponent<AudioSource>();
+            audioSource.PlayOneShot(clickSound);
             
             if (PlayerPrefs.GetInt("level5") == 1)
             {
@@ -474,6 +481,7 @@ public class LevelController : MonoBehaviour
         {
 
             audioSource = GetComponent<AudioSource>();
+            audioSource.PlayOneShot(clickSound);
             if (PlayerPrefs.GetInt("level6") == 1)
             {
             PlayerPrefs.SetInt("LevelCount", 7);
@@ -487,6 +495,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel8()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level7") == 1)
             {
             PlayerPrefs.SetInt("LevelCount", 8);
@@ -500,6 +509,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel9()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level8") == 1)
             {
@@ -515,6 +525,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel10()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level9") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 10);
@@ -529,6 +540,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel11()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level10") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 11);
@@ -544,6 +556,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel12()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level11") == 1)
         {
@@ -560,6 +573,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel13()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level12") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 13);
@@ -575,6 +589,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel14()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level13") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 14);
@@ -589,6 +604,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel15()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level14") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 15);
@@ -604,6 +620,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel16()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level15") == 1)
         {
@@ -619,6 +636,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel17()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level16") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 17);
@@ -634,6 +652,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel18()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level17") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 18);
@@ -647,6 +666,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel19()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level18") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 19);
@@ -662,6 +682,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel20()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level19") == 1)
         {
@@ -678,6 +699,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel21()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level20") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 21);
@@ -693,6 +715,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel22()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level21") == 1)
         {
@@ -708,6 +731,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel23()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level22") == 1)
         {
@@ -723,6 +747,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel24()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level23") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 24);
@@ -738,6 +763,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel25()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level24") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 25);
@@ -755,6 +781,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel26()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level25") == 1)
         {
@@ -770,6 +797,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel27()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level26") == 1)
         {
@@ -785,6 +813,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel28()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level27") == 1)
         {
@@ -801,6 +830,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel29()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level28") == 1)
         {
@@ -818,6 +848,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel30()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level29") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 30);
@@ -834,6 +865,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel31()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level30") == 1)
         {
@@ -851,6 +883,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel32()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level31") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 32);
@@ -867,6 +900,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel33()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level32") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 33);
@@ -883,6 +917,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel34()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level33") == 1)
         {
@@ -898,6 +933,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel35()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level34") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 35);
@@ -914,6 +950,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel36()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level35") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 36);
@@ -930,6 +967,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel37()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level36") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 37);
@@ -946,6 +984,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel38()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level37") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 38);
@@ -962,6 +1001,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel39()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level38") == 1)
         {
@@ -979,6 +1019,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel40()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level39") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 40);
@@ -994,6 +1035,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel41()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level40") == 1)
         {
@@ -1009,6 +1051,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel42()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level41") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 42);
@@ -1025,6 +1068,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel43()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level42") == 1)
         {
@@ -1042,6 +1086,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel44()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level43") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 44);
@@ -1058,6 +1103,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel45()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level44") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 45);
@@ -1074,6 +1120,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel46()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level45") == 1)
         {
@@ -1090,6 +1137,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel47()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
         if (PlayerPrefs.GetInt("level46") == 1)
         {
             PlayerPrefs.SetInt("LevelCount", 47);
@@ -1106,6 +1154,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel48()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level47") == 1)
         {
@@ -1123,6 +1172,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel49()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level48") == 1)
         {
@@ -1144,6 +1194,7 @@ public class LevelController : MonoBehaviour
         public void OnLevel50()
         {
         audioSource = GetComponent<AudioSource>();
+        audioSource.PlayOneShot(clickSound);
 
         if (PlayerPrefs.GetInt("level49") == 1)
         {

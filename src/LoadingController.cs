@@ -5,10 +5,18 @@ public class LoadingController : MonoBehaviour
 {
     public GameObject loadingScreen;
     public Image loadingBar;
+    private bool once = true;
     private void FixedUpdate()
     {
-        // The fill keeps adding past 1, but Image clamps it there, so the bar just stays full.
         loadingBar.fillAmount += 0.01f;
+
+        // Once the bar is full the gameplay scene loads; the flag keeps LoadScene from running on
+        // every later step.
+        if (loadingBar.fillAmount >= 0.99 && once)
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadScene(2);
+            once = false;
+        }
     }
 
     private void Start()
