@@ -45,10 +45,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frame++;
-			foreach (MonoBehaviour behaviour in Live())
-			{
-				EnsureStarted(behaviour);
-			}
+			Run(null);
 			if (Time.timeScale > 0)
 			{
 				Run("FixedUpdate");
@@ -130,6 +127,7 @@ namespace UnityEngine
 			return behaviour && behaviour.enabled && behaviour.awoken && behaviour.gameObject.activeInHierarchy;
 		}
 
+		/// <summary>Starts each live behaviour not yet started, then sends it the message, if any.</summary>
 		static void Run(string message)
 		{
 			foreach (MonoBehaviour behaviour in Live())
@@ -137,7 +135,10 @@ namespace UnityEngine
 				if (IsLive(behaviour))
 				{
 					EnsureStarted(behaviour);
-					Send(behaviour, message);
+					if (message != null)
+					{
+						Send(behaviour, message);
+					}
 				}
 			}
 		}
