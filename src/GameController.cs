@@ -127,6 +127,7 @@ public class GameController : MonoBehaviour
             soundOnImage.SetActive(false);
             soundOffImage.SetActive(true);
             soundOn = false;
+            AudioListener.volume = 0;
         }
 
     }

@@ -52,9 +52,10 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void OnLevelOneWithSoundOffPauseShowsNoInterstitialAndResumeStaysMuted()
+	public void OnLevelOneWithSoundOffTheLevelStartsMutedPauseShowsNoInterstitialAndResumeStaysMuted()
 	{
 		GameController game = Play.Level(1, 0);
+		Assert.Equal(0f, AudioListener.volume);
 		Camera camera = Play.Get<Camera>("MainCamera");
 		game.OnPause();
 		Assert.Equal(1000f, camera.farClipPlane);
