@@ -48,13 +48,13 @@ public class GameOverScrn : MonoBehaviour
 		// Every win step below runs once per instance, because Start runs only once.
 		if (winPanel.activeInHierarchy == true)
         {
-			string eventName5 = ("gameWin_v2.0");
-			Dictionary<string, object> dict5 = new Dictionary<string, object>();
+			string eventName = "gameWin_v2.0";
+			Dictionary<string, object> dict = new Dictionary<string, object>();
 			// The death count goes into the analytics event before it is reset to zero below, so
 			// keep this order.
-			dict5.Add("level", PlayerPrefs.GetInt("LevelCount"));
-			dict5.Add("death", PlayerPrefs.GetInt("death"));
-			Analytics.CustomEvent(eventName5, dict5);		
+			dict.Add("level", PlayerPrefs.GetInt("LevelCount"));
+			dict.Add("death", PlayerPrefs.GetInt("death"));
+			Analytics.CustomEvent(eventName, dict);		
 			PlayerPrefs.SetInt("death", 0);
 
 			levelNumber = PlayerPrefs.GetInt("LevelCount");
@@ -64,7 +64,7 @@ public class GameOverScrn : MonoBehaviour
 			rewarded = ((levelNumber * 20) + 200);
 			// Gold is saved before any totalGold.text assignment, so the shown total already
 			// includes this reward.
-			PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + ((levelNumber * 20) + 200));
+			PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + rewarded);
 
 			// Levels 1–9 set LevelOn to 1, 10–19 to 2, 20–29 to 3, 30–39 to 4, 40–49 to 5 and
 			// level 50 to 1. A level outside 1–50 sets no level key and leaves totalGold.text
