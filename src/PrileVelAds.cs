@@ -21,8 +21,8 @@ public class PrileVelAds : MonoBehaviour
     private AdPosition currentAdViewPosition;
     private ScreenOrientation currentScreenOrientation;
 
-    private bool smallB;
-    private bool largeB;
+    private bool smallRequested;
+    private bool largeRequested;
     private bool largeShow = false;
     private bool smallShow = false;
 
@@ -80,8 +80,7 @@ public class PrileVelAds : MonoBehaviour
     {
                 if (Monetization.IsReady(placementId))
                 {
-                    ShowAdPlacementContent ad = null;
-                    ad = Monetization.GetPlacementContent(placementId) as ShowAdPlacementContent;
+                    ShowAdPlacementContent ad = Monetization.GetPlacementContent(placementId) as ShowAdPlacementContent;
                     if (ad != null)
                     {
                         ad.Show();
@@ -110,8 +109,7 @@ public class PrileVelAds : MonoBehaviour
         //Show  Unity Interstitial
         if (Monetization.IsReady(placementId))
         {
-            ShowAdPlacementContent ad = null;
-            ad = Monetization.GetPlacementContent(placementId) as ShowAdPlacementContent;
+            ShowAdPlacementContent ad = Monetization.GetPlacementContent(placementId) as ShowAdPlacementContent;
             if (ad != null)
             {
                 ad.Show();
@@ -145,12 +143,11 @@ public class PrileVelAds : MonoBehaviour
     /// </summary>
     public void ShowSmallBanner()
     {
-        // smallB means a load was requested and smallShow means the banner is shown. Either one
-        // blocks creating a second AdView.
-        if(smallB || smallShow)
+        // smallShow means the banner is shown. Either flag blocks creating a second AdView.
+        if(smallRequested || smallShow)
         return;
         else
-            smallB = true;
+            smallRequested = true;
              smallBanner = new AdView(fbSmallBanner, AdSize.BANNER_HEIGHT_50);
         smallBanner.Register(gameObject);
 
@@ -160,9 +157,9 @@ public class PrileVelAds : MonoBehaviour
             currentScreenOrientation = Screen.orientation;
 
             double w = AudienceNetwork.Utility.AdUtility.convert(Screen.width);
-            // If HideSmallBanner ran before loading finished, smallB is false, so the view is
-            // disposed instead of staying shown.
-            if (smallB)
+            // If HideSmallBanner ran before loading finished, smallRequested is false, so the view
+            // is disposed instead of staying shown.
+            if (smallRequested)
             {
                 smallShow = true;
                 // Centers a 320-wide banner at the top. A converted width of 360 gives x = 180 -
@@ -183,14 +180,14 @@ public class PrileVelAds : MonoBehaviour
     /// </summary>
     public void HideSmallBanner()
     {
-        // Clearing smallB even when nothing is shown makes a load still in progress dispose its
-        // view when it finishes.
+        // Clearing smallRequested even when nothing is shown makes a load still in progress
+        // dispose its view when it finishes.
         if (smallBanner != null && smallShow)
         {
             smallShow = false;
             smallBanner.Dispose();
         }
-        smallB = false;
+        smallRequested = false;
     }
 
     /// <summary>
@@ -198,10 +195,10 @@ public class PrileVelAds : MonoBehaviour
     /// </summary>
     public void ShowLargeBanner()
     {
-        if (largeB || largeShow)
+        if (largeRequested || largeShow)
             return;
         else
-            largeB = true;
+            largeRequested = true;
 
         largeBanner = new AdView(fbLargeBanner, AdSize.RECTANGLE_HEIGHT_250);
         largeBanner.Register(gameObject);
@@ -212,7 +209,7 @@ public class PrileVelAds : MonoBehaviour
             currentScreenOrientation = Screen.orientation;
 
             double h = AudienceNetwork.Utility.AdUtility.convert(Screen.height);
-            if (largeB)
+            if (largeRequested)
             {
                 largeShow = true;
                 // Pins the 300x250 view to the bottom-left corner. A converted height of 640 gives
@@ -239,7 +236,7 @@ public class PrileVelAds : MonoBehaviour
             largeShow = false;
             largeBanner.Dispose();
         }
-        largeB = false;
+        largeRequested = false;
     }
 
     #endregion
