@@ -10,7 +10,7 @@ public class FirstTime : MonoBehaviour
     public GameObject rewardPanel;
     public GameObject loadingPanel;
     public Image loadingBar;
-    bool stopper=true;
+    bool filling=true;
     private bool once = true;
     
     void Start()
@@ -18,7 +18,7 @@ public class FirstTime : MonoBehaviour
         if (PlayerPrefs.GetInt("firstTime") != 1)
         {
             // The bar stays still until the reward is claimed.
-            stopper = false;
+            filling = false;
             PlayerPrefs.SetInt("firstTime", 1);
             PlayerPrefs.SetInt("Sound", 1);
             rewardPanel.SetActive(true);
@@ -34,12 +34,12 @@ public class FirstTime : MonoBehaviour
         rewardPanel.SetActive(false);
         PlayerPrefs.SetInt("gold",500);
         loadingPanel.SetActive(true);
-        stopper = true;
+        filling = true;
     }
     
     private void FixedUpdate()
     {
-        if (stopper)
+        if (filling)
         {
             loadingBar.fillAmount += 0.01f;
         }
